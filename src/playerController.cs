@@ -31,7 +31,7 @@ public class playerController : MonoBehaviour
     private SpriteRenderer mySprite;
 
     // --- EMPTYS ---
-    public GameObject gameController;
+    public gameController gameController;
     public GameObject gunTemp;
     public GameObject gunPrefab1;
     public GameObject gunPrefab2;
