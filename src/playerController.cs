@@ -71,15 +71,19 @@ public class playerController : MonoBehaviour
         switch (name)
         {
             case "Player1":
+                myPN = 0;
                 asignColour(Info.current.p1Color);
                 break;
             case "Player2":
+                myPN = 1;
                 asignColour(Info.current.p2Color);
                 break;
             case "Player3":
+                myPN = 2;
                 asignColour(Info.current.p3Color);
                 break;
             case "Player4":
+                myPN = 3;
                 asignColour(Info.current.p4Color);
                 break;
         }
@@ -119,6 +123,8 @@ public class playerController : MonoBehaviour
             Destroy(gameObject);
             
         }
+        // Copied every frame, after the death check, so the end screen reads the health each player ended with.
+        Info.current.playerHP[myPN] = health;
 
         fire();       
         
