@@ -52,6 +52,7 @@ public class gameController : MonoBehaviour {
 		newPlayer4.name = "Player4";
 
 		//establcemos los colores y los jugadores a estos
+		Info.current.SetColor();
 		listColour = new colour[4];
 		listColour[0] = colour.blue;
 		listColour[1] = colour.green;
