@@ -150,12 +150,13 @@ public static class Scenes
         manager.enemy2Object = enemies[1];
         manager.enemy3Object = enemies[2];
         manager.enemy4Object = enemies[3];
+        manager.enemyFrequency = 0.25f;
         foreach (var (x, y) in new[] { (-8f, 5f), (8f, 5f), (-8f, -5f), (8f, -5f) }) Obj("Respawn", x, y, tag: "Respawn");
 
         GameObject camera = Obj("Main Camera");
         camera.transform.position = new Vector3(0f, 0f, -10f);
         camera.AddComponent<Camera>();
-        camera.AddComponent<CameraControl>().offset = 2f;
+        camera.AddComponent<CameraControl>().offset = 1f;
         camera.AddComponent<CameraShake>();
 
         for (int n = 1; n <= 4; n++)
