@@ -6,6 +6,19 @@ using Xunit;
 public class CameraTests
 {
     [Fact]
+    public void TheCameraStandsAtThePlayersMeanAndReachesTheFarthestButNeverZoomsUnder4()
+    {
+        Play.Scene("SelectPlayer", Play.Picks);
+        Camera camera = Play.Get<Camera>("Main Camera");
+        Assert.Equal(new Vector3(0f, 0f, -10f), camera.transform.position);
+        Assert.Equal(4f, camera.orthographicSize);
+
+        Play.Run("60 HorizontalP1=-1\n1");
+        Assert.Equal(-0.75f, camera.transform.position.x, 4);
+        Assert.Equal(5.25f, camera.orthographicSize, 4);
+    }
+
+    [Fact]
     public void ShakeJittersThenReturnsToTheSavedPosition()
     {
         Engine.Reset();
