@@ -78,7 +78,7 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         // Sends a message to every behaviour of this object that has a method of that name.
-        public void Send(string method, object arg = null)
+        internal void Send(string method, object arg = null)
         {
             foreach (MonoBehaviour b in GetComponents<MonoBehaviour>()) b.Send(method, arg);
         }
