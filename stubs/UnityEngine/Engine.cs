@@ -8,7 +8,7 @@ namespace UnityEngine
     // What the host (Unity's player) does: it registers scene builders, loads a scene and runs frames.
     public static class Engine
     {
-        public class Repeat { public MonoBehaviour target; public string method; public float due, rate; }
+        internal class Repeat { public MonoBehaviour target; public string method; public float due, rate; }
 
         public static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
