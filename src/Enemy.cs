@@ -101,11 +101,11 @@ public class Enemy : MonoBehaviour {
 
     void OnTriggerEnter2D (Collider2D other)
     {
-        if(other.gameObject.tag == "Player"){
+        if(other.gameObject.tag == "Player" && !isDead){
             other.gameObject.GetComponent<playerController>().damageControl(20);
 
-            // Contact always hurts the player, but the enemy dies only when the player's
-            // isInfrecuent flag is set.
+            // Contact with a living enemy hurts the player, but the enemy dies only when the
+            // player's isInfrecuent flag is set.
             if(other.gameObject.GetComponent<playerController>().isInfrecuent){
                 Death();
             }

@@ -81,7 +81,7 @@ public class SelectPlayerController : MonoBehaviour {
 					// This count drives the switch to the countdown branch once it reaches 3.
 					playersSet++;
 				}
-				if(Input.GetButtonDown("Bp1") && !redTaken)
+				else if(Input.GetButtonDown("Bp1") && !redTaken)
 				{
 					redTaken = true;
 					player1.transform.Find("Image").GetComponent<Image>().color = Color.red;
@@ -95,7 +95,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sred.mute = false;
 					playersSet++;
 				}
-				if(Input.GetButtonDown("Xp1") && !blueTaken)
+				else if(Input.GetButtonDown("Xp1") && !blueTaken)
 				{
 					blueTaken = true;
 					player1.transform.Find("Image").GetComponent<Image>().color = Color.blue;
@@ -109,7 +109,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sblue.mute = false;
 					playersSet++;
 				}
-				if(Input.GetButtonDown("Yp1") && !yellowTaken)
+				else if(Input.GetButtonDown("Yp1") && !yellowTaken)
 				{
 					yellowTaken = true;
 					player1.transform.Find("Image").GetComponent<Image>().color = Color.yellow;
@@ -143,7 +143,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sgreen.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Bp2") && !redTaken)
+			else if(Input.GetButtonDown("Bp2") && !redTaken)
 			{
 				redTaken = true;
 				player2.transform.Find("Image").GetComponent<Image>().color = Color.red;
@@ -157,7 +157,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sred.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Xp2") && !blueTaken)
+			else if(Input.GetButtonDown("Xp2") && !blueTaken)
 			{
 				blueTaken = true;
 				player2.transform.Find("Image").GetComponent<Image>().color = Color.blue;
@@ -171,7 +171,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sblue.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Yp2") && !yellowTaken)
+			else if(Input.GetButtonDown("Yp2") && !yellowTaken)
 			{
 				yellowTaken = true;
 				player2.transform.Find("Image").GetComponent<Image>().color = Color.yellow;
@@ -202,7 +202,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sgreen.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Bp3") && !redTaken)
+			else if(Input.GetButtonDown("Bp3") && !redTaken)
 			{
 				redTaken = true;
 				player3.transform.Find("Image").GetComponent<Image>().color = Color.red;
@@ -216,7 +216,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sred.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Xp3") && !blueTaken)
+			else if(Input.GetButtonDown("Xp3") && !blueTaken)
 			{
 				blueTaken = true;
 				player3.transform.Find("Image").GetComponent<Image>().color = Color.blue;
@@ -230,7 +230,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sblue.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Yp3") && !yellowTaken)
+			else if(Input.GetButtonDown("Yp3") && !yellowTaken)
 			{
 				yellowTaken = true;
 				player3.transform.Find("Image").GetComponent<Image>().color = Color.yellow;
@@ -261,7 +261,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sgreen.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Bp4") && !redTaken)
+			else if(Input.GetButtonDown("Bp4") && !redTaken)
 			{
 				redTaken = true;
 				player4.transform.Find("Image").GetComponent<Image>().color = Color.red;
@@ -275,7 +275,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sred.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Xp4") && !blueTaken)
+			else if(Input.GetButtonDown("Xp4") && !blueTaken)
 			{
 				blueTaken = true;
 				player4.transform.Find("Image").GetComponent<Image>().color = Color.blue;
@@ -289,7 +289,7 @@ public class SelectPlayerController : MonoBehaviour {
 					sblue.mute = false;
 				playersSet++;
 			}
-			if(Input.GetButtonDown("Yp4") && !yellowTaken)
+			else if(Input.GetButtonDown("Yp4") && !yellowTaken)
 			{
 				yellowTaken = true;
 				player4.transform.Find("Image").GetComponent<Image>().color = Color.yellow;
