@@ -83,8 +83,8 @@ public class Enemy : MonoBehaviour {
         if(!isDead)
         {
             Info.current.deadEnemies ++;
-            gameController.GetComponent<gameController>().updateScoreEnemyDie();
-            enemyManager.GetComponent<EnemyManager>().enemyDies();
+            gameController.updateScoreEnemyDie();
+            enemyManager.enemyDies();
             animator.SetTrigger("Die");
         }
         isDead = true;

@@ -248,17 +248,17 @@ public class playerController : MonoBehaviour
         switch (name)
         {
             case "Player1":
-                gunTemp = (GameObject)Instantiate(gunPrefab1, transform.position, Quaternion.identity);
+                gunTemp = Instantiate(gunPrefab1, transform.position, Quaternion.identity);
                 
                 break;
             case "Player2":
-                gunTemp = (GameObject)Instantiate(gunPrefab2, transform.position, Quaternion.identity);
+                gunTemp = Instantiate(gunPrefab2, transform.position, Quaternion.identity);
                 break;
             case "Player3":
-                gunTemp = (GameObject)Instantiate(gunPrefab3, transform.position, Quaternion.identity);
+                gunTemp = Instantiate(gunPrefab3, transform.position, Quaternion.identity);
                 break;
             case "Player4":
-                gunTemp = (GameObject)Instantiate(gunPrefab4, transform.position, Quaternion.identity);
+                gunTemp = Instantiate(gunPrefab4, transform.position, Quaternion.identity);
                 break;
         }
 
