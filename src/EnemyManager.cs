@@ -42,8 +42,7 @@ public class EnemyManager : MonoBehaviour {
     public void startNewWave()
     {
         Debug.Log("Starting wave... "+wave);
-        GameObject[] gameObjects; 
-        gameObjects = GameObject.FindGameObjectsWithTag("Respawn");
+        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Respawn");
         respawnPoints = getTransformsFrom(gameObjects);
         // Stopping the old schedule first keeps two spawn loops from running at once.
         CancelInvoke("Spawn");
@@ -71,18 +70,14 @@ public class EnemyManager : MonoBehaviour {
             return;
         }
 
-        int value = 1;
-        if (value > 0f)
-        {
-            totalEnemiesWave++;
-            totalEnemiesDead++;
-            GameObject enemyObject = getRandomEnemyObject();
-            // Find a random index between zero and one less than the number of spawn points.
-            int spawnPointIndex = Random.Range(0, respawnPoints.Length);
+        totalEnemiesWave++;
+        totalEnemiesDead++;
+        GameObject enemyObject = getRandomEnemyObject();
+        // Find a random index between zero and one less than the number of spawn points.
+        int spawnPointIndex = Random.Range(0, respawnPoints.Length);
 
-            // Create an instance of the enemy prefab at the randomly selected spawn point's position and rotation.
-            Instantiate(enemyObject, respawnPoints[spawnPointIndex].position, respawnPoints[spawnPointIndex].rotation);
-        }
+        // Create an instance of the enemy prefab at the randomly selected spawn point's position and rotation.
+        Instantiate(enemyObject, respawnPoints[spawnPointIndex].position, respawnPoints[spawnPointIndex].rotation);
     }
 
     public void enemyDies()
