@@ -44,13 +44,12 @@ public class Enemy : MonoBehaviour {
         whitePlayer = gameController.whitePlayer.transform;
 
         float step = speed * Time.deltaTime;
-        Vector3 nearest;
-        nearest = (whitePlayer.position - transform.position).normalized;
+        Vector3 direction = (whitePlayer.position - transform.position).normalized;
         transform.position = Vector3.MoveTowards(transform.position, whitePlayer.position, step);
         // Picks a facing from the dominant axis: 3 right, 1 left, 2 up, 0 down.
-        if (Mathf.Abs(nearest.x) > Mathf.Abs(nearest.y))
+        if (Mathf.Abs(direction.x) > Mathf.Abs(direction.y))
         {
-            if(nearest.x > 0)
+            if(direction.x > 0)
             {
                 animator.SetInteger("Direction",3);
             }
@@ -61,7 +60,7 @@ public class Enemy : MonoBehaviour {
         }
         else
         {
-            if(nearest.y>0)
+            if(direction.y>0)
             {
                 animator.SetInteger("Direction", 2);
             }
